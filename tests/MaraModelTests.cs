@@ -2,7 +2,6 @@ using Contract.Common;
 using Ixtelin.Synapse3.Common;
 using Ixtelin.Synapse3.Model;
 using System.Collections.Generic;
-using System.ComponentModel;
 using Xunit;
 
 namespace Ixtelin.Synapse3.Model.Tests
