@@ -361,7 +361,7 @@ namespace Ixtelin.Synapse3.Model
                 {
                     Profile old = objProfile;
                     objProfile = value;
-                    profileNameLocal = objProfile.Name;
+                    ProfileNameLocal = objProfile.Name;
 
                     // The polling rate list is refreshed before DeviceProfile is raised, so
                     // listeners that react to the new profile already see rates for the current

@@ -35,14 +35,19 @@ namespace Ixtelin.Synapse3.Model.Tests
 
             Assert.Equal("Gaming", profile.ProfileNameLocal);
             Assert.Equal(new[] { 125, 500, 1000 }, profile.GetSensitivityPollingRate.DummyList);
-            PropertyValueChangedEventArgs args = Assert.Single(raised);
-            Assert.Equal("DeviceProfile", args.PropertyName);
-            Assert.Same(first, args.OldValue);
-            Assert.Same(gaming, args.NewValue);
+            Assert.Equal(2, raised.Count);
+            Assert.Equal("ProfileNameLocal", raised[0].PropertyName);
+            Assert.Null(raised[0].OldValue);
+            Assert.Equal("Gaming", raised[0].NewValue);
+            Assert.Equal("DeviceProfile", raised[1].PropertyName);
+            Assert.Same(first, raised[1].OldValue);
+            Assert.Same(gaming, raised[1].NewValue);
 
             profile.DeviceProfile = new Profile { Name = "Office" };
 
             Assert.Equal("Office", profile.ProfileNameLocal);
+            Assert.Equal("Gaming", raised[2].OldValue);
+            Assert.Equal("Office", raised[2].NewValue);
             Assert.Equal(new[] { 125, 500, 1000 }, profile.GetSensitivityPollingRate.DummyList);
         }
 
