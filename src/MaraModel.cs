@@ -246,7 +246,7 @@ namespace Ixtelin.Synapse3.Model
                 // file path, so the first ".." drops the file name and the second goes up one
                 // folder. For example, C:\App\bin\X.dll becomes C:\App\, then
                 // C:\App/ButtonAssignmentList_Mara.txt after the trailing backslash is trimmed.
-                using (var r = new StreamReader(System.IO.Path.GetFullPath(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "../../")).TrimEnd('\\') + "/ButtonAssignmentList_Mara.txt"))
+                using (var r = new StreamReader(Path.GetFullPath(Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "../../")).TrimEnd('\\') + "/ButtonAssignmentList_Mara.txt"))
                 {
                     string json = r.ReadToEnd();
 
